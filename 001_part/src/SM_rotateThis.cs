@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public partial class SM_rotateThis : MonoBehaviour {
+    public SM_rotateThis() {
+        rotationSpeedX = 180;
+        rotationVector = new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ);
+    }
+
+    /// <summary>
+    /// Scaling by Time.deltaTime makes speeds degrees per second: 180 gives half a turn each
+    /// second.
+    /// </summary>
+    public virtual void Update() => this.transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime);
+
+    public virtual void Main() {
+    }
+}
