@@ -3,6 +3,9 @@ using UnityEngine;
 
 [Serializable]
 public partial class SM_rotateThis : MonoBehaviour {
+    public float rotationSpeedX, rotationSpeedY, rotationSpeedZ;
+    Vector3 rotationVector;
+
     public SM_rotateThis() {
         rotationSpeedX = 180;
         rotationVector = new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ);

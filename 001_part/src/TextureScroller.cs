@@ -3,6 +3,11 @@ using UnityEngine;
 
 [Serializable]
 public partial class TextureScroller : MonoBehaviour {
+    public float scrollSpeed;
+    public int countX, countY;
+    object singleTexSize;
+    float offsetX, offsetY;
+
     public TextureScroller() {
         scrollSpeed = 5;
         countX = 4;
