@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the host's part: builds a scene as Unity would and runs its frames, then plays the game's
-/// part against the stand-in of the Android side.
+/// part against the stand-in of the Android side, and reports analytics events as an iPhone player.
 /// </summary>
 static class Program
 {
@@ -11,6 +11,7 @@ static class Program
     {
         RunScene();
         RunSdk();
+        RunTalkingData();
     }
 
     static void RunScene()
@@ -74,5 +75,17 @@ static class Program
             """[{"productIdentifier":"gems_100","transactionIdentifier":"txn-1001","unitPrice":499,"quantity":1,"state":1}]"""))
             Console.WriteLine(transaction);
         Console.WriteLine(ZSTransaction.transactionFromJson("""{"productIdentifier":"gems_500","state":2,"error":"cancelled"}"""));
+    }
+
+    static void RunTalkingData()
+    {
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        ZSTalkingData.init("app-7", "GooglePlay");
+        ZSTalkingData.onRegister("acc-42");
+        ZSTalkingData.onLogin("acc-42");
+        ZSTalkingData.onRoleCreate("Aria");
+        ZSTalkingData.onPlaceOrder("acc-42", "order-1001", 100, 499, 100, "USD");
+        ZSTalkingData.onPay("acc-42", "order-1001", 499, "USD");
+        ZSTalkingData.setLevel(12);
     }
 }
