@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Prime31;
@@ -74,15 +75,26 @@ public class ZSInterfaceTests
     {
         SdkActivity activity = InitWithNewActivity();
 
-        ZSInterface.submitUserData(new ZSUserData { roleId = 7, roleName = "Aria", gold = 1200, ip = "127.0.0.1" });
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            ZSInterface.submitUserData(new ZSUserData { roleId = 7, roleName = "Aria", gold = 1200, ip = "127.0.0.1",
+                currencyAmount = 4.99, virtualMoney = 1.5, virtualMoneyEx = 0.25 });
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
 
         var (function, args) = Assert.Single(activity.received);
         Assert.Equal("submitExtendData", function);
         Dictionary<string, object> sent = JsonExtensions.dictionaryFromJson(Assert.Single(args));
         Assert.Equal(typeof(ZSUserData).GetFields().Select(f => f.Name), sent.Keys);
         Assert.All(sent.Values, value => Assert.IsType<string>(value));
-        Assert.Equal(new object[] { "7", "Aria", "1200", "127.0.0.1", "", "0" },
-            new[] { sent["roleId"], sent["roleName"], sent["gold"], sent["ip"], sent["gangName"], sent["roleLv"] });
+        Assert.Equal(new object[] { "7", "Aria", "1200", "127.0.0.1", "", "0", "4.99", "1.5", "0.25" },
+            new[] { sent["roleId"], sent["roleName"], sent["gold"], sent["ip"], sent["gangName"], sent["roleLv"],
+                sent["currencyAmount"], sent["virtualMoney"], sent["virtualMoneyEx"] });
     }
 
     [Fact]
@@ -154,6 +166,10 @@ public class ZSInterfaceTests
     [Fact]
     public void UseSdkIsFalseOnlyWhenTheNativeChannelEqualsTheOneSet()
     {
+        ZSInterface.anob = null;
+        Assert.Equal("PCChannel", ZSInterface.getChannel());
+        Assert.False(ZSInterface.UseSdk());
+
         SdkActivity activity = InitWithNewActivity();
         activity.replies["GetinitChannel"] = "PCChannel";
 

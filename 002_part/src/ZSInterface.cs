@@ -283,6 +283,7 @@ public class ZSInterface
     // 获取渠道号
     public static string getChannel()
     {
+        if (anob == null) return channelNul;
         return Dispatch(SdkFuncID.GetinitChannel);
     }
 

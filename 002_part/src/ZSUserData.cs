@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Prime31;
 
 /// <summary>
@@ -76,8 +77,8 @@ public class ZSUserData
     }
 
     /// <summary>
-    /// Builds a flat JSON object in which every number is stored as text. Doubles use the current
-    /// culture's ToString, so in some locales 1.5 comes out as "1,5". Each key is added once, and a
+    /// Builds a flat JSON object in which every number is stored as text. Doubles use the invariant
+    /// culture, so 1.5 comes out as "1.5" in every locale. Each key is added once, and a
     /// duplicate key would throw.
     /// </summary>
     public string toJson()
@@ -106,12 +107,12 @@ public class ZSUserData
         dict.Add( "iapId", iapId );
         dict.Add( "iapDes", iapDes );
         // currencyAmount is in US dollars, for example 4.99.
-        dict.Add( "currencyAmount", currencyAmount.ToString() );
+        dict.Add( "currencyAmount", currencyAmount.ToString(CultureInfo.InvariantCulture) );
         dict.Add( "currencyType", currencyType.ToString() );
         dict.Add( "platformId", platformId.ToString() );
         dict.Add( "accessType", accessType.ToString() );
-        dict.Add( "virtualMoney", virtualMoney.ToString() );
-        dict.Add( "virtualMoneyEx", virtualMoneyEx.ToString() );
+        dict.Add( "virtualMoney", virtualMoney.ToString(CultureInfo.InvariantCulture) );
+        dict.Add( "virtualMoneyEx", virtualMoneyEx.ToString(CultureInfo.InvariantCulture) );
         dict.Add( "ip", ip.ToString() );
         string json = JsonExtensions.toJson( dict );
         return json;
