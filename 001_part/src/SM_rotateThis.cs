@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class SM_rotateThis : MonoBehaviour {
+public class SM_rotateThis : MonoBehaviour {
     public float rotationSpeedX, rotationSpeedY, rotationSpeedZ;
     Vector3 rotationVector;
 

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class TextureScroller : MonoBehaviour {
+public class TextureScroller : MonoBehaviour {
     public float scrollSpeed;
     public int countX, countY;
     Vector2 singleTexSize;
