@@ -14,8 +14,7 @@ public class ZSLoginData
 	/// </summary>
 	public static ZSLoginData loginDataFromJson( string json )
 	{
-        Dictionary<string,object> dict = JsonExtensions.dictionaryFromJson( json );
-		return loginDataFromDictionary( dict );
+		return loginDataFromDictionary( JsonExtensions.dictionaryFromJson( json ) );
 	}
 	
 

@@ -18,8 +18,7 @@ public class ZSProduct
         // element type throws an InvalidCastException here.
         foreach( string obj in array )
         {
-            Dictionary<string,object> dict = JsonExtensions.dictionaryFromJson(obj);
-            list.Add( productFromDictionary( dict ) );
+            list.Add( productFromDictionary( JsonExtensions.dictionaryFromJson( obj ) ) );
         }
         return list;
     }

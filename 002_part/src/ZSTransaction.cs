@@ -44,8 +44,7 @@ public class ZSTransaction
         var obj = JsonExtensions.dictionaryFromJson( json );
         if( obj == null )
             return new ZSTransaction();
-        // The JSON is parsed a second time here rather than reusing obj.
-        return transactionFromDictionary( (Dictionary<string,object>) JsonExtensions.dictionaryFromJson( json ) );
+        return transactionFromDictionary( obj );
     }
 
 

@@ -114,7 +114,6 @@ public class ZSUserData
         dict.Add( "virtualMoney", virtualMoney.ToString(CultureInfo.InvariantCulture) );
         dict.Add( "virtualMoneyEx", virtualMoneyEx.ToString(CultureInfo.InvariantCulture) );
         dict.Add( "ip", ip.ToString() );
-        string json = JsonExtensions.toJson( dict );
-        return json;
+        return JsonExtensions.toJson( dict );
     }
 }
